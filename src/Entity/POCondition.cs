@@ -1,0 +1,14 @@
+using System;
+
+namespace BrilaTro.ERPWMS.Entity
+{
+    public class POCondition
+    {
+        public string? POCode { get; set; }
+        public DateTime? dModifyDateFrom { get; set; }
+        public DateTime? dModifyDateTo { get; set; }
+        public string? WorkPoint { get; set; }
+        public int? PageIndex { get; set; }
+        public int? PageSize { get; set; }
+    }
+}

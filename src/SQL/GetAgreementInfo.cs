@@ -1,0 +1,22 @@
+using BrilaTro.ERPWMS.Entity;
+using Microsoft.Data.SqlClient;
+
+namespace BrilaTro.ERPWMS.SQL
+{
+    /// <summary>
+    /// The query is driven by an AgreementCondition, which includes optional paging fields.
+    /// </summary>
+    public class GetAgreementInfo
+    {
+        /// <summary>
+        /// 获取采购框架协议
+        /// </summary>
+        /// <param name="condition">查询条件</param>
+        /// <returns></returns>
+        public static Result Get(AgreementCondition condition)
+        {
+            // Callers get a null Result back, so any caller must check for null before reading it.
+            return null;
+        }
+    }
+}

@@ -1,0 +1,22 @@
+using Microsoft.Data.SqlClient;
+using BrilaTro.ERPWMS.Entity;
+
+namespace BrilaTro.ERPWMS.SQL
+{
+    /// <summary>
+    /// The query is driven by a GetDNCondition, which includes optional paging fields.
+    /// </summary>
+    public class GetDNInfo
+    {
+        /// <summary>
+        /// 获取送货通知单
+        /// </summary>
+        /// <param name="condition">查询条件</param>
+        /// <returns></returns>
+        public static Result Get(GetDNCondition condition)
+        {
+            // Callers get a null Result back, so any caller must check for null before reading it.
+            return null;
+        }
+    }
+}

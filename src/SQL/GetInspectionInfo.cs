@@ -1,0 +1,22 @@
+using BrilaTro.ERPWMS.Entity;
+using Microsoft.Data.SqlClient;
+
+namespace BrilaTro.ERPWMS.SQL
+{
+    /// <summary>
+    /// The query is driven by a GetInspectionCondition passed in by the caller.
+    /// </summary>
+    public class GetInspectionInfo
+    {
+        /// <summary>
+        /// 获取质检单明细
+        /// </summary>
+        /// <param name="condition">查询条件</param>
+        /// <returns></returns>
+        public static Result Get(GetInspectionCondition condition)
+        {
+            // Callers get a null Result back, so any caller must check for null before reading it.
+            return null;
+        }
+    }
+}
