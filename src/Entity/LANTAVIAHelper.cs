@@ -231,8 +231,9 @@ namespace BrilaTro.ERPWMS.Entity
         public static string GetConnectStringTest(string key)
         {
             var config = ReadConfig(key);
-            var  result = config["Source"] + "/" + config["Initial Catalog"];
-            return result;
+            var  result = new SqlConnectionStringBuilder();
+            foreach (var item in config) result[item.Key == "Source" ? "Data Source" : item.Key] = item.Value;
+            return result.ConnectionString;
         }
         public static Dictionary<string, string> InsertDate(string conStr, Dictionary<string, string> sqls)
         {
