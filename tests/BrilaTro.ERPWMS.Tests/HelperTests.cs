@@ -1,3 +1,5 @@
+using System;
+using System.Data;
 using System.IO;
 using BrilaTro.ERPWMS.Entity;
 using Microsoft.Data.SqlClient;
@@ -20,6 +22,38 @@ namespace BrilaTro.ERPWMS.Tests
             Assert.Equal("sa", builder.UserID);
             Assert.Equal("pw", builder.Password);
             Assert.Equal(SqlConnectionEncryptOption.Optional, builder.Encrypt);
+        }
+    }
+
+    [Collection("Database")]
+    public class HelperTests
+    {
+        [Fact]
+        public void RowComesBackWithItsTypes()
+        {
+            LANTAVIAHelper.ExecuteSqlERP("create table HelperCheck (Code nvarchar(50), Line int, Amount decimal(18,4), Rate real, Price float, Flag bit, Made datetime, Note nvarchar(4000))");
+            string note = new string('n', 9000);
+            Assert.Equal(1, LANTAVIAHelper.ExecuteSqlERP("insert into HelperCheck values ('H1', 2, 12.5, 0.25, 1.5, 1, '2026-12-01 08:30:00', '" + note + "')"));
+
+            DataRow row = LANTAVIAHelper.GetDataTableERP("select * from HelperCheck where Code = 'H1'").Rows[0];
+
+            Assert.Equal("H1", row["Code"]);
+            Assert.Equal(2, row["Line"]);
+            Assert.Equal(12.5m, row["Amount"]);
+            Assert.Equal(0.25f, row["Rate"]);
+            Assert.Equal(1.5d, row["Price"]);
+            Assert.Equal(true, row["Flag"]);
+            Assert.Equal(new DateTime(2026, 12, 1, 8, 30, 0), row["Made"]);
+            Assert.Equal(note, row["Note"]);
+            using (var con = new SqlConnection(LANTAVIAHelper.GetConnectStringTest(LANTAVIAHelper.FileNameCompanyCode)))
+            {
+                con.Open();
+                var cmd = new SqlCommand { Connection = con };
+                cmd.Parameters.AddWithValue("@Code", "nothing");
+                Assert.False(LANTAVIAHelper.ExecuteNonQuery("update HelperCheck set Line = 3 where Code = @Code", cmd));
+                cmd.Parameters["@Code"].Value = "H1";
+                Assert.True(LANTAVIAHelper.ExecuteNonQuery("update HelperCheck set Line = 3 where Code = @Code", cmd));
+            }
         }
     }
 }

@@ -1,0 +1,1 @@
+-- The tables the calls use (T-SQL for SQL Server; the stand-in in stubs/SqlServer runs it unchanged).
