@@ -4,6 +4,7 @@ using System.Data;
 using Microsoft.Data.SqlClient;
 using System.Data.Common;
 using System.IO;
+using BrilaTro.ERPWMS.SQL;
 
 namespace BrilaTro.ERPWMS.Entity
 {
@@ -680,13 +681,22 @@ namespace BrilaTro.ERPWMS.Entity
         }
         #endregion
         #region 获取用友网络账号
+        /// <summary>
+        /// 读取主数据库K_ERPData的账号
+        /// </summary>
+        /// <returns></returns>
+        public static DataTable GetERPData()
+        {
+            return LANTAVIAHelper.GetDataTable("Select ConnectionString,AppKey,AppSecret,[Source],KEY_CODE,[User ID],PWD From [DemoMasterDataDB].dbo.K_ERPData  where  CompanyCode='A005'");
+        }
         public static TokenResult GetAuthkey(string Secret, string LoginID, string Type)
         {
-            var kserpData = LANTAVIAHelper.GetDataTable("Select ConnectionString,AppKey,AppSecret,[Source],KEY_CODE,[User ID],PWD From [DemoMasterDataDB].dbo.K_ERPData  where  CompanyCode='A005'");
+            var kserpData = LANTAVIAHelper.GetERPData();
             if (kserpData == null || kserpData.Rows.Count == 0) return new TokenResult { Code = 1, Message = "连接【DemoMasterDataDB】数据库【K_ERPData】表错误。" };
 
-            TokenResult tokenResult = new TokenResult();
-            return tokenResult;
+            DataRow row = kserpData.Rows[0];
+            if (LoginID != row["AppKey"].ToString() || Secret != row["AppSecret"].ToString()) return new TokenResult { Code = 2, Message = "登录被拒绝：LoginID或Secret错误。" };
+            return new TokenResult { Code = 0, Message = "成功", Token = GetToken.DoSign(LoginID + "|" + Type, Secret) };
         }
 
         #endregion

@@ -1,6 +1,9 @@
 using System;
+using System.Data;
 using System.Security.Cryptography;
+using System.Text;
 using Microsoft.Data.SqlClient;
+using BrilaTro.ERPWMS.Entity;
 
 namespace BrilaTro.ERPWMS.SQL
 {
@@ -16,8 +19,13 @@ namespace BrilaTro.ERPWMS.SQL
         /// <returns></returns>
         public string Get(LANTAVIALogin infos)
         {
-            // The token comes back as null, so callers must not assume a usable string.
-            return null;
+            TokenResult result = LANTAVIAHelper.GetAuthkey(infos.Secret, infos.LoginID, infos.Type);
+            if (result.Code != 0)
+            {
+                Log.WriteLogFile(result.Message, "GetToken.txt");
+                return null;
+            }
+            return result.Token;
         }
 
         /// <summary>
@@ -28,12 +36,14 @@ namespace BrilaTro.ERPWMS.SQL
         /// <returns></returns>
         public bool Check(string Authkey,string Type)
         {
-            // This always returns false, so every login check currently fails.
-            return false;
+            DataTable kserpData = LANTAVIAHelper.GetERPData();
+            if (kserpData == null || kserpData.Rows.Count == 0) return false;
+            DataRow row = kserpData.Rows[0];
+            return Authkey == DoSign(row["AppKey"] + "|" + Type, row["AppSecret"].ToString());
         }
 
         /// <summary>
-        /// 加密处理
+        /// 加密处理：以key签名content（HMAC-SHA256），返回十六进制文本
         /// </summary>
         /// <param name="content"></param>
         /// <param name="key"></param>
@@ -41,8 +51,11 @@ namespace BrilaTro.ERPWMS.SQL
         /// <returns></returns>
         public static string DoSign(string content, string key, string charset = "UTF-8")
         {
-            // Callers get null back whatever content, key or charset they pass.
-            return null;
+            Encoding encoding = Encoding.GetEncoding(charset);
+            using (HMACSHA256 hmac = new HMACSHA256(encoding.GetBytes(key)))
+            {
+                return Convert.ToHexString(hmac.ComputeHash(encoding.GetBytes(content)));
+            }
         }
 
         /// <summary>
