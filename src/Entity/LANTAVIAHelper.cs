@@ -1,9 +1,11 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using Microsoft.Data.SqlClient;
 using System.Data.Common;
 using System.IO;
+using System.Reflection;
 using BrilaTro.ERPWMS.SQL;
 
 namespace BrilaTro.ERPWMS.Entity
@@ -699,6 +701,100 @@ namespace BrilaTro.ERPWMS.Entity
             return new TokenResult { Code = 0, Message = "成功", Token = GetToken.DoSign(LoginID + "|" + Type, Secret) };
         }
 
+        #endregion
+        #region 参数化查询与批处理
+        /// <summary>
+        /// 以实体的每个属性（列表除外）为同名参数，null为DBNull
+        /// </summary>
+        /// <param name="cmd"></param>
+        /// <param name="entity"></param>
+        public static void SetParameters(SqlCommand cmd, object entity)
+        {
+            cmd.Parameters.Clear();
+            foreach (PropertyInfo pi in entity.GetType().GetProperties())
+            {
+                if (typeof(IList).IsAssignableFrom(pi.PropertyType)) continue;
+                cmd.Parameters.AddWithValue("@" + pi.Name, pi.GetValue(entity) ?? DBNull.Value);
+            }
+        }
+
+        /// <summary>
+        /// 按条件查询公司数据库：有值的条件筛选同名列，dModifyDateFrom/To限定dModifyDate，
+        /// PageIndex（从1起）和PageSize都有值时只取该页
+        /// </summary>
+        /// <param name="sql">不含where的查询</param>
+        /// <param name="condition">查询条件</param>
+        /// <param name="orderBy">排序列</param>
+        /// <param name="txtName">日志文件</param>
+        /// <returns>Data为T的列表</returns>
+        public static Result GetList<T>(string sql, object condition, string orderBy, string txtName) where T : new()
+        {
+            try
+            {
+                using (SqlConnection con = new SqlConnection(GetConnectStringTest(FileNameCompanyCode)))
+                {
+                    con.Open();
+                    SqlCommand cmd = new SqlCommand { Connection = con };
+                    SetParameters(cmd, condition);
+                    string where = " where 1=1";
+                    foreach (PropertyInfo pi in condition.GetType().GetProperties())
+                    {
+                        if (pi.GetValue(condition) == null || pi.Name.StartsWith("Page")) continue;
+                        if (pi.PropertyType == typeof(DateTime?)) where += " and dModifyDate " + (pi.Name.EndsWith("From") ? ">=" : "<=") + " @" + pi.Name;
+                        else where += " and " + pi.Name + " = @" + pi.Name;
+                    }
+                    sql += where + " order by " + orderBy;
+                    if (cmd.Parameters["@PageIndex"].Value is int pageIndex && cmd.Parameters["@PageSize"].Value is int pageSize)
+                    {
+                        sql += " offset @Skip rows fetch next @PageSize rows only";
+                        cmd.Parameters.AddWithValue("@Skip", (pageIndex - 1) * pageSize);
+                    }
+                    return new Result { Code = 0, Message = "成功", Data = ModelConvertHelper<T>.ConvertToModel(SQlReturnData(sql, cmd)) };
+                }
+            }
+            catch (Exception ex)
+            {
+                Log.WriteLogFile(ex.Message, txtName);
+                return new Result { Code = 1, Message = ex.Message };
+            }
+        }
+
+        /// <summary>
+        /// 在同一链接和事务中逐条执行：全部成功才提交，否则全部回滚，Message指出停止的那一条
+        /// </summary>
+        /// <param name="list">批数据</param>
+        /// <param name="execute">执行一条，返回其主键；拒绝时抛出异常</param>
+        /// <param name="txtName">日志文件</param>
+        /// <returns>Data为写入的主键</returns>
+        public static Result ExecuteBatch<T>(List<T> list, Func<T, SqlCommand, string> execute, string txtName)
+        {
+            List<string> keys = new List<string>();
+            try
+            {
+                using (SqlConnection con = new SqlConnection(GetConnectStringTest(FileNameCompanyCode)))
+                {
+                    con.Open();
+                    SqlTransaction transaction = con.BeginTransaction();
+                    SqlCommand cmd = new SqlCommand { Connection = con, Transaction = transaction };
+                    try
+                    {
+                        foreach (T entity in list) keys.Add(execute(entity, cmd));
+                        transaction.Commit();
+                    }
+                    catch (Exception ex)
+                    {
+                        transaction.Rollback();
+                        throw new Exception("第" + (keys.Count + 1) + "条：" + ex.Message);
+                    }
+                }
+                return new Result { Code = 0, Message = "成功", Data = keys };
+            }
+            catch (Exception ex)
+            {
+                Log.WriteLogFile(ex.Message, txtName);
+                return new Result { Code = 1, Message = ex.Message };
+            }
+        }
         #endregion
 
         private static string SqlValue(string value)

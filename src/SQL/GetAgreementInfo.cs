@@ -15,8 +15,7 @@ namespace BrilaTro.ERPWMS.SQL
         /// <returns></returns>
         public static Result Get(AgreementCondition condition)
         {
-            // Callers get a null Result back, so any caller must check for null before reading it.
-            return null;
+            return LANTAVIAHelper.GetList<AgreementEntity>("select * from Agreement", condition, "cAgreementCode", "GetAgreementInfo.txt");
         }
     }
 }

@@ -15,8 +15,7 @@ namespace BrilaTro.ERPWMS.SQL
         /// <returns></returns>
         public static Result Get(GetInspectionCondition condition)
         {
-            // Callers get a null Result back, so any caller must check for null before reading it.
-            return null;
+            return LANTAVIAHelper.GetList<GetInspectionEntity>("select * from Inspection", condition, "ASNCode, ASNLine", "GetInspectionInfo.txt");
         }
     }
 }

@@ -15,8 +15,7 @@ namespace BrilaTro.ERPWMS.SQL
         /// <returns></returns>
         public static Result Get(InventoryCondition condition)
         {
-            // Callers get a null Result back, so any caller must check for null before reading it.
-            return null;
+            return LANTAVIAHelper.GetList<InventoryEntity>("select cInvCode, cInvAddCode, cInvName, cInvStd, cComUnitCode, cAssComUnitCode, cInvMnemCode, iTaxRate, dSDate, dEDate, cCurrencyName, cInvCName, cEnglishName, cPurPersonCode, bSale, bPurchase, bSelf, CONVERT(varchar(19), dModifyDate, 120) as dModifyDate, cInvPersonCode from Inventory", condition, "cInvCode", "GetInventoryInfo.txt");
         }
     }
 }

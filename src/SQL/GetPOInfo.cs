@@ -15,8 +15,7 @@ namespace BrilaTro.ERPWMS.SQL
         /// <returns></returns>
         public static Result Get(POCondition condition)
         {
-            // Callers get a null Result back, so any caller must check for null before reading it.
-            return null;
+            return LANTAVIAHelper.GetList<POEntity>("select POCode, Sequence, VenCode, DepCode, PersonCode, POType, InvCode, Quantity, Amount, UnitPrice, iMoney, iTaxPrice, iPerTaxRate, iTax, iSum, Currency, nFlat, Status, dArriveDate, cMemo, cbMemo, CreatePerson, CONVERT(varchar(19), CreateDateTime, 120) as CreateDateTime, dEndDate, cModifyPerson, dModifyDate, iReceivedQTY, ShipAddress, AcceptAddress, InvVersion from PurchaseOrder", condition, "POCode, Sequence", "GetPOInfo.txt");
         }
     }
 }

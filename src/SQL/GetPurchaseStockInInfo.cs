@@ -15,8 +15,7 @@ namespace BrilaTro.ERPWMS.SQL
         /// <returns></returns>
         public static Result Get(GetPurchaseStockInCondition condition)
         {
-            // Callers get a null Result back, so any caller must check for null before reading it.
-            return null;
+            return LANTAVIAHelper.GetList<GetPurchaseStockInEntity>("select * from PurchaseStockIn", condition, "RcvDoc, RcvDocLine", "GetPurchaseStockInInfo.txt");
         }
     }
 }
