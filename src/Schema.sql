@@ -167,3 +167,71 @@ CREATE TABLE PurchaseStockIn (
     dModifyDate datetime,
     WorkPoint nvarchar(50)
 );
+
+-- The company database: what the Create, Update and Delete calls write.
+CREATE TABLE Vendor (
+    cVenCode nvarchar(50) NOT NULL,
+    cVenName nvarchar(200),
+    cVenAbbName nvarchar(100),
+    cVCCode nvarchar(50),
+    cVenRegCode nvarchar(50),
+    cVenHeadCode nvarchar(50),
+    fRegistFund real,
+    cVenExch_name nvarchar(50),
+    bVenTax bit,
+    iVenTaxRate real,
+    cVenPUOMProtocol nvarchar(50),
+    cVenIType nvarchar(50),
+    cDCCode nvarchar(50),
+    dVenDevDate datetime,
+    dStopDate datetime,
+    cCreatePerson nvarchar(50),
+    dVenCreateDatetime datetime,
+    cModifyPerson nvarchar(50),
+    dModifyDate datetime,
+    WorkPoint nvarchar(50) NOT NULL,
+    PRIMARY KEY (cVenCode, WorkPoint)
+);
+
+CREATE TABLE VendorBank (
+    cVenCode nvarchar(50) NOT NULL,
+    cBranch nvarchar(200),
+    cBank nvarchar(200),
+    cAccountNum nvarchar(50),
+    cAccountName nvarchar(200),
+    bDefault bit,
+    WorkPoint nvarchar(50) NOT NULL
+);
+
+CREATE TABLE VendorInventoryPrice (
+    ID nvarchar(50) NOT NULL PRIMARY KEY,
+    cVenCode nvarchar(50),
+    cInvCode nvarchar(50),
+    cComUnitCode nvarchar(50),
+    bTaxCost int,
+    iSupplyType int,
+    cExch_Name nvarchar(50),
+    dEnableDate datetime,
+    dDisableDate datetime,
+    WorkPoint nvarchar(50)
+);
+
+CREATE TABLE VendorInventoryPriceDetail (
+    ID nvarchar(50) NOT NULL,
+    iLowerLimit real,
+    iUpperLimit real,
+    iUnitPrice real,
+    iTaxRate real,
+    iTaxUnitPrice real,
+    WorkPoint nvarchar(50)
+);
+
+CREATE TABLE POArrivalReply (
+    POCode nvarchar(50) NOT NULL,
+    Sequence int NOT NULL,
+    SubSequence int NOT NULL,
+    Quantity real,
+    dReplyArriveDate datetime,
+    WorkPoint nvarchar(50) NOT NULL,
+    PRIMARY KEY (POCode, Sequence, SubSequence, WorkPoint)
+);

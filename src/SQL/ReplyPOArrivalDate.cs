@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Data.Common;
 using Microsoft.Data.SqlClient;
@@ -17,8 +18,17 @@ namespace BrilaTro.ERPWMS.SQL
         /// <returns>JSON</returns>
         public static Result Update(List<ReplyPOArrivalDateEntity> entityList)
         {
-            // Callers get a null Result back, so any caller must check for null before reading it.
-            return null;
+            return LANTAVIAHelper.ExecuteBatch(entityList, (entity, cmd) =>
+            {
+                string line = entity.POCode + "/" + entity.Sequence;
+                if (!DateTime.TryParse(entity.dReplyArriveDate, out DateTime date)) throw new Exception("订单行" + line + "的回复日期不是日期：" + entity.dReplyArriveDate);
+                LANTAVIAHelper.SetParameters(cmd, entity);
+                cmd.Parameters["@dReplyArriveDate"].Value = date;
+                if (LANTAVIAHelper.SQlReturnData("select POCode from PurchaseOrder where POCode = @POCode and Sequence = @Sequence and WorkPoint = @WorkPoint", cmd).Rows.Count == 0) throw new Exception("订单行" + line + "不存在");
+                LANTAVIAHelper.ExecuteNonQuery("delete from POArrivalReply where POCode = @POCode and Sequence = @Sequence and SubSequence = @SubSequence and WorkPoint = @WorkPoint", cmd);
+                if (!LANTAVIAHelper.ExecuteNonQuery("insert into POArrivalReply (POCode, Sequence, SubSequence, Quantity, dReplyArriveDate, WorkPoint) values (@POCode, @Sequence, @SubSequence, @Quantity, @dReplyArriveDate, @WorkPoint)", cmd)) throw new Exception("订单行" + line + "的回复写入失败");
+                return line;
+            }, "ReplyPOArrivalDate.txt");
         }
     }
     }

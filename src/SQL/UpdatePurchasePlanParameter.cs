@@ -1,3 +1,4 @@
+using System;
 using BrilaTro.ERPWMS.Entity;
 using System.Collections.Generic;
 using System.Data.Common;
@@ -18,8 +19,12 @@ namespace BrilaTro.ERPWMS.SQL
         /// <returns></returns>
         public static Result Update(List<PurchasePlanParameterEntity> list)
         {
-            // Callers get a null Result back, so any caller must check for null before reading it.
-            return null;
+            return LANTAVIAHelper.ExecuteBatch(list, (entity, cmd) =>
+            {
+                LANTAVIAHelper.SetParameters(cmd, entity);
+                if (!LANTAVIAHelper.ExecuteNonQuery("update Inventory set fMinSupply = COALESCE(@fMinSupply, fMinSupply), fSupplyMulti = COALESCE(@fSupplyMulti, fSupplyMulti), iInvAdvance = COALESCE(@iInvAdvance, iInvAdvance) where cInvCode = @cInvCode and WorkPoint = @WorkPoint", cmd)) throw new Exception("存货" + entity.cInvCode + "不存在");
+                return entity.cInvCode;
+            }, "UpdatePurchasePlanParameter.txt");
         }
     }
 }
