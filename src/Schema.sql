@@ -235,3 +235,57 @@ CREATE TABLE POArrivalReply (
     WorkPoint nvarchar(50) NOT NULL,
     PRIMARY KEY (POCode, Sequence, SubSequence, WorkPoint)
 );
+
+CREATE TABLE ASN (
+    ID nvarchar(50) NOT NULL PRIMARY KEY,
+    ASNCode nvarchar(50),
+    VenCode nvarchar(50),
+    Status nvarchar(10),
+    MUSER nvarchar(50),
+    MUSERName nvarchar(50),
+    WorkPoint nvarchar(50),
+    MTIME datetime,
+    EATTRIBUTE1 nvarchar(200)
+);
+
+CREATE TABLE ASNDetail (
+    ID nvarchar(50) NOT NULL,
+    ASNCode nvarchar(50),
+    Sequence nvarchar(50),
+    LotNo nvarchar(50),
+    Quantity decimal(18,4),
+    Amount decimal(18,4),
+    DNQuantity decimal(18,4),
+    DNAmount decimal(18,4),
+    MUSER nvarchar(50),
+    MUSERName nvarchar(50),
+    WorkPoint nvarchar(50),
+    MTIME datetime
+);
+
+CREATE TABLE InventoryLot (
+    LotNo nvarchar(50) NOT NULL,
+    InvCode nvarchar(50),
+    TransNo nvarchar(50),
+    TransLine int,
+    ProductDate datetime,
+    BatchNo nvarchar(50),
+    Quantity decimal(18,4),
+    AmountRate decimal(18,4),
+    Extension1 nvarchar(200),
+    Extension2 nvarchar(200),
+    Extension3 nvarchar(200),
+    Extension4 nvarchar(200),
+    Extension5 nvarchar(200),
+    Type nvarchar(50),
+    PrintTimes int,
+    LastPrintUser nvarchar(50),
+    LastPrintTime datetime,
+    dDisableDate datetime,
+    MUSER nvarchar(50),
+    MUSERName nvarchar(50),
+    MTIME datetime,
+    WorkPoint nvarchar(50) NOT NULL,
+    SRMLotGroup nvarchar(50),
+    PRIMARY KEY (LotNo, WorkPoint)
+);

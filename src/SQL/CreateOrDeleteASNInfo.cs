@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using Microsoft.Data.SqlClient;
 using BrilaTro.ERPWMS.Entity;
@@ -17,8 +18,25 @@ namespace BrilaTro.ERPWMS.SQL
         /// <returns></returns>
         public static Result Create(List<CreateASNEntity> entityList)
         {
-            // Callers get a null Result back, so any caller must check for null before reading it.
-            return null;
+            return LANTAVIAHelper.ExecuteBatch(entityList, (entity, cmd) =>
+            {
+                LANTAVIAHelper.SetParameters(cmd, entity);
+                if (entity.ID == "--add")
+                {
+                    cmd.Parameters["@ID"].Value = Guid.NewGuid().ToString();
+                    if (!LANTAVIAHelper.ExecuteNonQuery("insert into ASN (ID, ASNCode, VenCode, Status, MUSER, MUSERName, WorkPoint, MTIME, EATTRIBUTE1) values (@ID, @ASNCode, @VenCode, @Status, @MUSER, @MUSERName, @WorkPoint, @MTIME, @EATTRIBUTE1)", cmd)) throw new Exception("发货单" + entity.ASNCode + "写入失败");
+                }
+                else if (!LANTAVIAHelper.ExecuteNonQuery("update ASN set ASNCode = @ASNCode, VenCode = @VenCode, Status = @Status, MUSER = @MUSER, MUSERName = @MUSERName, WorkPoint = @WorkPoint, MTIME = @MTIME, EATTRIBUTE1 = @EATTRIBUTE1 where ID = @ID", cmd)) throw new Exception("发货单" + entity.ID + "不存在");
+                string id = cmd.Parameters["@ID"].Value.ToString();
+                LANTAVIAHelper.ExecuteNonQuery("delete from ASNDetail where ID = @ID", cmd);
+                foreach (CreateASNDetailEntity detail in entity.list ?? new List<CreateASNDetailEntity>())
+                {
+                    LANTAVIAHelper.SetParameters(cmd, detail);
+                    cmd.Parameters["@ID"].Value = id;
+                    if (!LANTAVIAHelper.ExecuteNonQuery("insert into ASNDetail (ID, ASNCode, Sequence, LotNo, Quantity, Amount, DNQuantity, DNAmount, MUSER, MUSERName, WorkPoint, MTIME) values (@ID, @ASNCode, @Sequence, @LotNo, @Quantity, @Amount, @DNQuantity, @DNAmount, @MUSER, @MUSERName, @WorkPoint, @MTIME)", cmd)) throw new Exception("发货单" + entity.ASNCode + "的行" + detail.Sequence + "写入失败");
+                }
+                return id;
+            }, "CreateOrDeleteASNInfo.txt");
         }
     }
 }

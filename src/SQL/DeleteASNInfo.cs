@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using Microsoft.Data.SqlClient;
 using BrilaTro.ERPWMS.Entity;
@@ -16,8 +17,13 @@ namespace BrilaTro.ERPWMS.SQL
         /// <returns></returns>
         public static Result Create(List<DeleteASNInfoEntity> entityList)
         {
-            // Callers get a null Result back, so any caller must check for null before reading it.
-            return null;
+            return LANTAVIAHelper.ExecuteBatch(entityList, (entity, cmd) =>
+            {
+                LANTAVIAHelper.SetParameters(cmd, entity);
+                LANTAVIAHelper.ExecuteNonQuery("delete from ASNDetail where ID in (select ID from ASN where ASNCode = @ASNCode and WorkPoint = @WorkPoint)", cmd);
+                if (!LANTAVIAHelper.ExecuteNonQuery("delete from ASN where ASNCode = @ASNCode and WorkPoint = @WorkPoint", cmd)) throw new Exception("发货单" + entity.ASNCode + "不存在");
+                return entity.ASNCode;
+            }, "DeleteASNInfo.txt");
         }
     }
 }

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using Microsoft.Data.SqlClient;
 using BrilaTro.ERPWMS.Entity;
@@ -16,8 +17,12 @@ namespace BrilaTro.ERPWMS.SQL
         /// <returns>JSON</returns>
         public static Result Delete(List<DeleteInventoryEntity> entityList)
         {
-            // Callers get a null Result back, so any caller must check for null before reading it.
-            return null;
+            return LANTAVIAHelper.ExecuteBatch(entityList, (entity, cmd) =>
+            {
+                LANTAVIAHelper.SetParameters(cmd, entity);
+                if (!LANTAVIAHelper.ExecuteNonQuery("delete from InventoryLot where LotNo = @LotNo and WorkPoint = @WorkPoint", cmd)) throw new Exception("批次" + entity.LotNo + "不存在");
+                return entity.LotNo;
+            }, "DeleteInventoryLot.txt");
         }
     }
     }
