@@ -104,8 +104,9 @@ namespace SqlServerStandIn
                         reply.Send(stream);
                     }
                 }
-                catch (IOException)
+                catch (Exception)
                 {
+                    // A closed socket or a request the stand-in can't read ends this connection only.
                 }
             }
         }
