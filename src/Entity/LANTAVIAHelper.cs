@@ -737,11 +737,11 @@ namespace BrilaTro.ERPWMS.Entity
                     SqlCommand cmd = new SqlCommand { Connection = con };
                     SetParameters(cmd, condition);
                     string where = " where 1=1";
-                    foreach (PropertyInfo pi in condition.GetType().GetProperties())
+                    foreach (SqlParameter parameter in cmd.Parameters)
                     {
-                        if (pi.GetValue(condition) == null || pi.Name.StartsWith("Page")) continue;
-                        if (pi.PropertyType == typeof(DateTime?)) where += " and dModifyDate " + (pi.Name.EndsWith("From") ? ">=" : "<=") + " @" + pi.Name;
-                        else where += " and " + pi.Name + " = @" + pi.Name;
+                        if (parameter.Value == DBNull.Value || parameter.ParameterName.StartsWith("@Page")) continue;
+                        if (parameter.Value is DateTime) where += " and dModifyDate " + (parameter.ParameterName.EndsWith("From") ? ">= " : "<= ") + parameter.ParameterName;
+                        else where += " and " + parameter.ParameterName.Substring(1) + " = " + parameter.ParameterName;
                     }
                     sql += where + " order by " + orderBy;
                     if (cmd.Parameters["@PageIndex"].Value is int pageIndex && cmd.Parameters["@PageSize"].Value is int pageSize)

@@ -26,9 +26,12 @@ namespace BrilaTro.ERPWMS.SQL
                     cmd.Parameters["@ID"].Value = Guid.NewGuid().ToString();
                     if (!LANTAVIAHelper.ExecuteNonQuery("insert into ASN (ID, ASNCode, VenCode, Status, MUSER, MUSERName, WorkPoint, MTIME, EATTRIBUTE1) values (@ID, @ASNCode, @VenCode, @Status, @MUSER, @MUSERName, @WorkPoint, @MTIME, @EATTRIBUTE1)", cmd)) throw new Exception("发货单" + entity.ASNCode + "写入失败");
                 }
-                else if (!LANTAVIAHelper.ExecuteNonQuery("update ASN set ASNCode = @ASNCode, VenCode = @VenCode, Status = @Status, MUSER = @MUSER, MUSERName = @MUSERName, WorkPoint = @WorkPoint, MTIME = @MTIME, EATTRIBUTE1 = @EATTRIBUTE1 where ID = @ID", cmd)) throw new Exception("发货单" + entity.ID + "不存在");
+                else
+                {
+                    if (!LANTAVIAHelper.ExecuteNonQuery("update ASN set ASNCode = @ASNCode, VenCode = @VenCode, Status = @Status, MUSER = @MUSER, MUSERName = @MUSERName, WorkPoint = @WorkPoint, MTIME = @MTIME, EATTRIBUTE1 = @EATTRIBUTE1 where ID = @ID", cmd)) throw new Exception("发货单" + entity.ID + "不存在");
+                    LANTAVIAHelper.ExecuteNonQuery("delete from ASNDetail where ID = @ID", cmd);
+                }
                 string id = cmd.Parameters["@ID"].Value.ToString();
-                LANTAVIAHelper.ExecuteNonQuery("delete from ASNDetail where ID = @ID", cmd);
                 foreach (CreateASNDetailEntity detail in entity.list ?? new List<CreateASNDetailEntity>())
                 {
                     LANTAVIAHelper.SetParameters(cmd, detail);
