@@ -40,7 +40,7 @@ namespace BrilaTro.ERPWMS.Entity
             try
             {
                 string dbStr = LANTAVIAHelper.GetConnectStringTest("ConString");
-                SqlConnection con = new SqlConnection(dbStr);
+                using SqlConnection con = new SqlConnection(dbStr);
 
                 if (con.State == System.Data.ConnectionState.Closed)
                 {
@@ -67,7 +67,7 @@ namespace BrilaTro.ERPWMS.Entity
             try
             {
                 string dbStr = LANTAVIAHelper.GetConnectStringTest(FileNameCompanyCode);
-                SqlConnection con = new SqlConnection(dbStr);
+                using SqlConnection con = new SqlConnection(dbStr);
 
                 if (con.State == System.Data.ConnectionState.Closed)
                 {
@@ -147,6 +147,10 @@ namespace BrilaTro.ERPWMS.Entity
             {
                 throw ex;
             }
+            finally
+            {
+                connection.Close();
+            }
         }
         public static int ExecuteSql(string sqlUpdate)
         {
@@ -171,6 +175,10 @@ namespace BrilaTro.ERPWMS.Entity
             catch (Exception ex)
             {
                 throw ex;
+            }
+            finally
+            {
+                connection.Close();
             }
         }
         public static void ExecuteDateERP(string sql)
@@ -521,7 +529,7 @@ namespace BrilaTro.ERPWMS.Entity
         public static object ExecuteScalar(CommandType cmdType, string cmdText, string conn)
         {
             object val;
-            SqlConnection c = new SqlConnection(conn);
+            using SqlConnection c = new SqlConnection(conn);
             if (c.State == System.Data.ConnectionState.Closed)
                 c.Open();
             using (var cmd = new SqlCommand(cmdText, c))

@@ -55,5 +55,30 @@ namespace BrilaTro.ERPWMS.Tests
                 Assert.True(LANTAVIAHelper.ExecuteNonQuery("update HelperCheck set Line = 3 where Code = @Code", cmd));
             }
         }
+
+        [Fact]
+        public void HelpersGiveTheirConnectionBackAlsoWhenTheStatementFails()
+        {
+            string company = LANTAVIAHelper.FileNameCompanyCode, master = File.ReadAllText("ConString");
+            File.WriteAllText("CompanyOneConnection", File.ReadAllText(company) + "\nMax Pool Size=1\nConnect Timeout=2");
+            File.WriteAllText("ConString", master + "\nMax Pool Size=1\nConnect Timeout=2");
+            LANTAVIAHelper.FileNameCompanyCode = "CompanyOneConnection";
+            try
+            {
+                Assert.NotNull(LANTAVIAHelper.GetDataTableERP("select 1"));
+                Assert.NotNull(LANTAVIAHelper.GetDataTableERP("select 1"));
+                Assert.NotNull(LANTAVIAHelper.GetDataTable("select 1"));
+                Assert.NotNull(LANTAVIAHelper.GetDataTable("select 1"));
+                Assert.Throws<SqlException>(() => LANTAVIAHelper.ExecuteSqlERP("insert into NoSuchTable values (1)"));
+                Assert.Throws<SqlException>(() => LANTAVIAHelper.ExecuteSql("insert into NoSuchTable values (1)"));
+                Assert.Equal(1, LANTAVIAHelper.ExecuteSqlERP("insert into Agreement (cAgreementCode, WorkPoint) values ('HC1', 'WH')"));
+                Assert.Equal(1, LANTAVIAHelper.ExecuteSql("insert into K_ERPData (CompanyCode) values ('HC1')"));
+            }
+            finally
+            {
+                LANTAVIAHelper.FileNameCompanyCode = company;
+                File.WriteAllText("ConString", master);
+            }
+        }
     }
 }
