@@ -29,7 +29,7 @@ namespace BrilaTro.ERPWMS.Entity
             {
                 if (item.Contains("="))
                 {
-                    string[] s = item.Split('=');
+                    string[] s = item.Split('=', 2);
                     dic.Add(s[0], s[1]);
                 }
             }
@@ -118,7 +118,7 @@ namespace BrilaTro.ERPWMS.Entity
             }
             catch (Exception ex)
             {
-                return false;
+                throw;
             }
 
         }
@@ -463,7 +463,7 @@ namespace BrilaTro.ERPWMS.Entity
                 DataTable dt = LANTAVIAHelper.GetDataTableERP(sql);
                 if (dt != null && dt.Rows.Count > 0)
                 {
-                    return DateTime.Now.ToString("yy") + (int.Parse(dt.Rows[0]["iGroupID"].ToString().Substring(0, 2)) + 1).ToString().PadLeft(2, '0')
+                    return DateTime.Now.ToString("yy") + (int.Parse(dt.Rows[0]["iGroupID"].ToString().PadLeft(6, '0').Substring(0, 2)) + 1).ToString().PadLeft(2, '0')
                         + "0001000001";
                 }
                 else
@@ -497,11 +497,11 @@ namespace BrilaTro.ERPWMS.Entity
             DataTable dt1 = LANTAVIAHelper.GetDataTableERP(sql);
             if (dt1 != null && dt1.Rows.Count > 0)
             {
-                sql = "select Max(CAST(RIGHT(iGroupID,5) AS INT)) AS iGroupID from [dbo].[WorkPoint] where convert(varchar(10),iGroupID,12) ='" + DateTime.Now.ToString("yyMM") +"'";
+                sql = "select Max(CAST(RIGHT(iGroupID,5) AS INT)) AS iGroupID from [dbo].[WorkPoint] where convert(varchar(4),iGroupID,12) ='" + DateTime.Now.ToString("yyMM") +"'";
                 DataTable dt = LANTAVIAHelper.GetDataTableERP(sql);
                 if (dt != null && dt.Rows.Count > 0)
                 {
-                    return DateTime.Now.ToString("yy") + (int.Parse(dt.Rows[0]["iGroupID"].ToString().Substring(0, 2)) + 1).ToString().PadLeft(2, '0')
+                    return DateTime.Now.ToString("yy") + (int.Parse(dt.Rows[0]["iGroupID"].ToString().PadLeft(5, '0').Substring(0, 2)) + 1).ToString().PadLeft(2, '0')
                         + "0001000002";
                 }
                 else
@@ -686,7 +686,7 @@ namespace BrilaTro.ERPWMS.Entity
             }
             else
             {
-                return CheckTimes(Class, Type);
+                return int.Parse(dtPrintOccupMaxTime.Rows[0]["Status"].ToString());
             }
         }
         #endregion
