@@ -46,10 +46,7 @@ namespace BrilaTro.ERPWMS.Entity
                 {
                     con.Open();
                 }
-                SqlCommandBuilder builder = null;
-                SqlDataAdapter da = new SqlDataAdapter(sql, (SqlConnection)con);
-
-                builder = new SqlCommandBuilder(da);
+                SqlDataAdapter da = new SqlDataAdapter(sql, con);
 
                 DataTable dt = new DataTable();
 
@@ -73,10 +70,7 @@ namespace BrilaTro.ERPWMS.Entity
                 {
                     con.Open();
                 }
-                SqlCommandBuilder builder = null;
-                SqlDataAdapter da = new SqlDataAdapter(sql, (SqlConnection)con);
-
-                builder = new SqlCommandBuilder(da);
+                SqlDataAdapter da = new SqlDataAdapter(sql, con);
 
                 DataTable dt = new DataTable();
 
