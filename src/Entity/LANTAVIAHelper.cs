@@ -123,15 +123,15 @@ namespace BrilaTro.ERPWMS.Entity
             SqlConnection connection = new SqlConnection(dbStr);
             connection.Open();
             //创建事务
-            SqlTransaction transation = connection.BeginTransaction();
+            SqlTransaction transaction = connection.BeginTransaction();
             //创建sqlcommand
-            SqlCommand cmd = new SqlCommand(sqlUpdate, connection, transation);
+            SqlCommand cmd = new SqlCommand(sqlUpdate, connection, transaction);
             try
             {
                 //操作数据库
                 int result = cmd.ExecuteNonQuery();
                 //提交
-                transation.Commit();
+                transaction.Commit();
                 //关闭资源
                 connection.Close();
                 //返回执行结果
@@ -152,15 +152,15 @@ namespace BrilaTro.ERPWMS.Entity
             SqlConnection connection = new SqlConnection(dbStr);
             connection.Open();
             //创建事务
-            SqlTransaction transation = connection.BeginTransaction();
+            SqlTransaction transaction = connection.BeginTransaction();
             //创建sqlcommand
-            SqlCommand cmd = new SqlCommand(sqlUpdate, connection, transation);
+            SqlCommand cmd = new SqlCommand(sqlUpdate, connection, transaction);
             try
             {
                 //操作数据库
                 int result = cmd.ExecuteNonQuery();
                 //提交
-                transation.Commit();
+                transaction.Commit();
                 //关闭资源
                 connection.Close();
                 //返回执行结果
