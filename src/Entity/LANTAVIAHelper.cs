@@ -302,7 +302,7 @@ namespace BrilaTro.ERPWMS.Entity
         public static void CmdExecuteNonQuery(string sql, SqlCommand cmd, string message)
         {
             cmd.CommandText = sql;
-            int result = cmd.ExecuteNonQuery();
+            cmd.ExecuteNonQuery();
         }
         /// <summary>
         /// 租户时间转化
@@ -581,9 +581,7 @@ namespace BrilaTro.ERPWMS.Entity
         {
             Dictionary<string, int> dic = new Dictionary<string, int>();
             //获取单号
-            DataTable dtReturn = new DataTable();
             string sql = "select * from UAStation.dbo.UA_Account where cAcc_Id = '" + SqlValue(cAcc_Id) + "' and iYear =(Year(Getdate()))";
-            string Server_Database = cAcc_Id;
 
             DataTable idTable = LANTAVIAHelper.GetDataTableERP(sql);
             if (idTable != null && idTable.Rows.Count > 0)
