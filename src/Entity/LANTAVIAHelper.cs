@@ -307,16 +307,16 @@ namespace BrilaTro.ERPWMS.Entity
         /// <summary>
         /// 租户时间转化
         /// </summary>
-        /// <param name="data"></param>
-        /// <param name="str"></param>
+        /// <param name="date"></param>
+        /// <param name="format"></param>
         /// <returns></returns>
-        public static string ReTime(DateTime data, int str)
+        public static string ReTime(DateTime date, int format)
         {
 
-            DateTime time = System.TimeZoneInfo.ConvertTimeBySystemTimeZoneId(data, TimeZoneInfo.Local.Id, "China Standard Time");
-            if (str == 0) //判断时间格式
+            DateTime time = System.TimeZoneInfo.ConvertTimeBySystemTimeZoneId(date, TimeZoneInfo.Local.Id, "China Standard Time");
+            if (format == 0) //判断时间格式
                 return time.ToString("yyyy-MM-dd HH:mm:ss");
-            else if (str == 1)
+            else if (format == 1)
                 return time.ToString("yyyy-MM-dd");
             else
             {
@@ -631,9 +631,9 @@ namespace BrilaTro.ERPWMS.Entity
         public static string GetAllRDCode(string CardNumber, string dDate, string UserCode, string key)
         {
             string code = string.Empty;
-            string CzjTime = DateTime.Now.ToString("yyyyMM");
+            string thisMonth = DateTime.Now.ToString("yyyyMM");
             //CardNumber:ASN单号
-            string RDSql = " select cVouchType,ID,Code,cDefine14 FROM (select '10' AS cVouchType,AutoID as ID,ccode AS Code, cdefine14 from dbo.RdRecord where cVouchType='10' AND iswfcontrolled=0 and Convert(varchar(6),dDate,112)='" + CzjTime + "' union all select '05' AS cVouchType,AutoID as ID,ccode AS Code,cMemo as cdefine14 from dbo.AccRdrecord where cVouchType='05' and Convert(varchar(6),dDate,112)='" + CzjTime + "' union all select '08' AS cVouchType,ID,Code, Memo as cdefine14 FROM dbo.WASRECVMain where Convert(varchar(6),DDATE,112)='" + CzjTime + "' ) a where a.cdefine14='" + SqlValue(CardNumber) + "' ";
+            string RDSql = " select cVouchType,ID,Code,cDefine14 FROM (select '10' AS cVouchType,AutoID as ID,ccode AS Code, cdefine14 from dbo.RdRecord where cVouchType='10' AND iswfcontrolled=0 and Convert(varchar(6),dDate,112)='" + thisMonth + "' union all select '05' AS cVouchType,AutoID as ID,ccode AS Code,cMemo as cdefine14 from dbo.AccRdrecord where cVouchType='05' and Convert(varchar(6),dDate,112)='" + thisMonth + "' union all select '08' AS cVouchType,ID,Code, Memo as cdefine14 FROM dbo.WASRECVMain where Convert(varchar(6),DDATE,112)='" + thisMonth + "' ) a where a.cdefine14='" + SqlValue(CardNumber) + "' ";
             DataTable RDInfo = LANTAVIAHelper.GetDataTableERP(RDSql);
             return code;
         }
